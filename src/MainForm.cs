@@ -44,7 +44,7 @@ namespace SylaFen {
 
 		// 歌詞検索エンジンの変更により、歌詞検索エンジン候補選択コンボボックスを更新する
 		public void NotifyLyricsSearchEngineView (LyricsSearchEngineChange change, int index) {
-			if (change == LyricsSearchEngineChange.refreshed) {
+			if (change == LyricsSearchEngineChange.listed) {
 				// 検索用歌詞検索エンジン候補選択コンボボックスを更新
 				candidateSearchLyricsSearchEngineComboBox.Items.Clear();
 				candidateSearchLyricsSearchEngineComboBox.Items.Add("全て利用");
@@ -124,7 +124,7 @@ namespace SylaFen {
 							if (status.HasFlag(LyricsTarget.LyricsTargetStatus.existence)) { // 歌詞ファイルあり
 								try {
 									string lyrics;
-									if (preferences.loadingLyricsEncoding == Preferences.LoadingAndSavingLyricsEncoding.auto) {
+									if (preferences.loadingLyricsEncoding == Preferences.FileEncoding.auto) {
 										lyrics = OpenFileAutoEncording(lyricsTarget.lyricsFullPath);
 									} else {
 										lyrics = File.ReadAllText(lyricsTarget.lyricsFullPath, Preferences.GetEncoding(preferences.loadingLyricsEncoding));
@@ -211,10 +211,10 @@ namespace SylaFen {
 							// リストビューに項目を追加
 							LyricsCandidate lyricsCandidate = lyricsTarget.lyricsCandidateList[candidateIndex];
 							ListViewItem item = candidateListView.Items.Add(LyricsCandidate.matchLevelStrings[lyricsCandidate.lyricsMatchLevel]);
-							// Candidates below completelyDifferent get only the match-level
+							// Candidates below sameTitlePartialArtist get only the match-level
 							// column. Their title, artist, first line and engine cells are not
 							// added.
-							if (lyricsCandidate.lyricsMatchLevel >= LyricsCandidate.LyricsMatchLevel.completelyDifferent) {
+							if (lyricsCandidate.lyricsMatchLevel >= LyricsCandidate.LyricsMatchLevel.sameTitlePartialArtist) {
 								item.SubItems.Add(lyricsCandidate.searchedTitle);
 								item.SubItems.Add(lyricsCandidate.searchedArtist);
 								item.SubItems.Add(lyricsCandidate.firstLine);
@@ -346,7 +346,7 @@ namespace SylaFen {
 			// extension.
 			preferencesFilename = preferencesFilename.Substring(0, preferencesFilename.Length - 3) + "xml";
 			SylaFen.lyricsSearchEngineFolder = Path.GetDirectoryName(SylaFen.lyricsSearchEngineFolder);
-			SylaFen.lyricsSearchEngineFolder += "\\LyricsSearchEngine";
+			SylaFen.lyricsSearchEngineFolder = Path.Combine(SylaFen.lyricsSearchEngineFolder, "LyricsSearchEngine");
 
 			autoModeLyricsSearchEngineComboBox.Items.Add("全て利用");
 			autoModeLyricsSearchEngineComboBox.Items.AddRange(preferences.mySelectionName);

@@ -421,8 +421,8 @@ namespace SylaFen {
 			string xhrContent = null;
 			bool success = false;
 			string content = null;
-			// Candidates below sameArtist are not fetched.
-			if(lyricsCandidate.lyricsMatchLevel < LyricsCandidate.LyricsMatchLevel.sameArtist) return false;
+			// Candidates without a match (noMatch, noLyrics) are not fetched.
+			if(lyricsCandidate.lyricsMatchLevel < LyricsCandidate.LyricsMatchLevel.partialTitlePartialArtist) return false;
 			HttpResponseMessage response;
 			Match match;
 			string prop = null;

@@ -139,10 +139,9 @@ namespace SylaFen
 			}
 
 			if (files == null) {
-				// filters must be non-null here. OpenFilePaths accepts a null filter list for
-				// files but passes it unchanged into folders.
+				// A null filter list means no filtering, as in OpenFilePaths.
 				files = Directory.EnumerateFiles(filePath, "*")
-								.Where(file => filters.Any(filter => file.EndsWith(filter, StringComparison.OrdinalIgnoreCase)));
+								.Where(file => filters == null || filters.Any(filter => file.EndsWith(filter, StringComparison.OrdinalIgnoreCase)));
 			}
 
 			foreach (String file in files) {
@@ -166,7 +165,7 @@ namespace SylaFen
 		static public void OpenCueFile(String filePath, Action<String, Boolean, String, String, String, String> register)
 		{
 			String[] lines;
-			if (preferences.cueEncoding == Preferences.CueEncording.auto) {
+			if (preferences.cueEncoding == Preferences.FileEncoding.auto) {
 				String file = OpenFileAutoEncording(filePath);
 				lines = file.Split(new char[] { '\r', '\n' },
 					StringSplitOptions.RemoveEmptyEntries);
@@ -273,7 +272,7 @@ namespace SylaFen
 		[STAThread]
 		static private void GetDetailsOf(String filePath, out String title, out String artist, out String album, out String trackNumber)
 		{
-			dynamic shellApp = Activator.CreateInstance(Type.GetTypeFromProgID("Shell.Application"));
+			dynamic shellApp = new Shell();
 			Folder folder = shellApp.NameSpace(Path.GetDirectoryName(filePath));
 			FolderItem folderItem = folder.ParseName(Path.GetFileName(filePath));
 			title = folder.GetDetailsOf(folderItem, 21);
@@ -409,7 +408,7 @@ namespace SylaFen
 							if (source.IsCancellationRequested) break;
 
 							lyricsSearchEngine.ability.viable = (requested) ?
-								LyricsSearchEngineAbility.Viability.valid : LyricsSearchEngineAbility.Viability.invalid;
+								LyricsSearchEngineAbility.Viability.life : LyricsSearchEngineAbility.Viability.death;
 						}
 						lyricsSearchEngineIndex++;
 					}
@@ -571,6 +570,7 @@ namespace SylaFen
 					for (; m < preferences.mySelectionData[n].Count; m++) {
 						if (String.Compare(
 							preferences.mySelectionData[n][m].name, newPreferences.mySelectionData[n][m].name, true) != 0
+							|| preferences.mySelectionData[n][m].enabled != newPreferences.mySelectionData[n][m].enabled
 						) {
 							preferencesChange |= PreferencesChange.mySelectionData;
 							break;
