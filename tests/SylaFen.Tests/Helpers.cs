@@ -50,7 +50,7 @@ namespace SylaFen.Tests
 						done.Set();
 					}
 				});
-				done.Wait();
+				if (!done.Wait(TimeSpan.FromMinutes(1))) throw new TimeoutException("the window thread is stuck: a dialog may be open");
 			}
 			error?.Throw();
 		}
@@ -131,16 +131,33 @@ namespace SylaFen.Tests
 		/// <summary>Lays the engine folder with the given definitions (name, text) and shows a new MainForm.</summary>
 		public static MainForm Start(params string[] engines)
 		{
-			Reset();
 			Directory.CreateDirectory(EngineFolder);
 			foreach (string file in Directory.GetFiles(EngineFolder)) File.Delete(file);
 			for (int n = 0; n < engines.Length; n += 2) {
 				File.WriteAllText(Path.Combine(EngineFolder, engines[n] + ".txt"), engines[n + 1]);
 			}
+			File.Delete(SettingsFile);
+			return Show();
+		}
+
+		/// <summary>Shows a new MainForm over the engine folder and settings file as they are.</summary>
+		public static MainForm Show()
+		{
+			Reset();
 			MainForm form = new MainForm();
 			form.Show();
 			SylaFen.preferences.RequestInterval = 0;
 			return form;
+		}
+
+		/// <summary>A cue sheet of one performer whose tracks have the given titles, opened as the menu opens it.</summary>
+		public static string OpenCue(string folder, string performer, params string[] titles)
+		{
+			string path = Path.Combine(folder, "disc.cue");
+			File.WriteAllText(path, "PERFORMER \"" + performer + "\"\r\nTITLE \"Album\"\r\n"
+				+ string.Concat(titles.Select((t, n) => "  TRACK 0" + (n + 1) + " AUDIO\r\n    TITLE \"" + t + "\"\r\n")));
+			SylaFen.OpenFilePaths(new[] { path }, null);
+			return path;
 		}
 
 		public static LyricsSearchEngine Engine(string name, string text)
@@ -171,6 +188,7 @@ namespace SylaFen.Tests
 		public readonly Dictionary<string, string> pages = new Dictionary<string, string>();
 		public readonly List<string> requests = new List<string>();
 		public readonly string url;
+		public int delay;
 
 		public Site()
 		{
@@ -192,6 +210,7 @@ namespace SylaFen.Tests
 				} catch (Exception) {
 					return;
 				}
+				await Task.Delay(delay);
 				string key = context.Request.Url.PathAndQuery;
 				string body = new StreamReader(context.Request.InputStream).ReadToEnd();
 				lock (requests) requests.Add(context.Request.HttpMethod + " " + key + (body.Length > 0 ? " " + body : ""));
@@ -208,6 +227,17 @@ namespace SylaFen.Tests
 
 		/// <summary>An engine definition for this site; extra lines are appended.</summary>
 		public string Definition(params string[] extra)
+		{
+			return Definition(url, extra);
+		}
+
+		/// <summary>A valid definition for a window that asks no site.</summary>
+		public static string Idle(params string[] extra)
+		{
+			return Definition("http://localhost", extra);
+		}
+
+		static string Definition(string url, string[] extra)
 		{
 			return string.Join("\n", new[] {
 				"Type=1",
