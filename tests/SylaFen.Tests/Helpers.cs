@@ -166,7 +166,7 @@ namespace SylaFen.Tests
 			Directory.CreateDirectory(folder);
 			File.WriteAllText(Path.Combine(folder, name + ".txt"), text);
 			LyricsSearchEngine engine = LyricsSearchEngine.ReadFromFile(Path.Combine(folder, name + ".txt"));
-			engine.ability = new LyricsSearchEngineAbility { name = name };
+			if (engine != null) engine.ability = new LyricsSearchEngineAbility { name = name };
 			return engine;
 		}
 
