@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -13,14 +12,12 @@ namespace SylaFen.Tests
 		{
 			Ui.Run(async () => {
 				using (Site site = new Site()) {
-					File.Delete(App.SettingsFile);
 					MainForm form = App.Start("TestSite", site.Definition());
 
 					ComboBox combo = Ui.Field<ComboBox>(form, "candidateSearchLyricsSearchEngineComboBox");
 					Assert.True(form.Visible);
 					Assert.Equal(new[] { "全て利用", "マイセレクト1", "マイセレクト2", "マイセレクト3", "マイセレクト4", "マイセレクト5", "TestSite" },
 						combo.Items.Cast<string>());
-					form.Close();
 					await Task.Yield();
 				}
 			});
