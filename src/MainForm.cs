@@ -177,6 +177,8 @@ namespace SylaFen {
 					case LyricsTargetsChange.removed:
 						// 選択したリストビューの項目を削除
 						targetListView.Items.RemoveAt(index);
+						// The rows below shift up with no selection event, so the selection is read again.
+						this.TargetListView_SelectedIndexChanged(null, null);
 						if (targetListView.Items.Count == 0) {
 							startAutoModeButton.Enabled = false;
 							lyricsTextBox.Clear();

@@ -244,7 +244,7 @@ namespace SylaFen
 
 					fileStream.Read(byteData, 0, byteData.Length);
 
-					stringData = (SylaFen.GetCode(byteData) ?? Encoding.Default).GetString(byteData);
+					stringData = (SylaFen.GetCode(byteData) ?? Encoding.Default).GetString(byteData).TrimStart('\uFEFF');
 				}
 			} catch (IOException e)
 			when (e is FileNotFoundException || e is DirectoryNotFoundException) {
@@ -457,7 +457,7 @@ namespace SylaFen
 				lyricsCandidate, true, source.Token) == false
 			) return null;
 
-			LyricsTarget lyricsTarget = GetLyricsTarget(selectedLyricsTarget);
+			LyricsTarget lyricsTarget = GetLyricsTarget(selectedLyricsTarget == -1 ? ANONYMOUS_INDEX : selectedLyricsTarget);
 
 			return lyricsCandidate.GetFormattedBody(lyricsTarget);
 		}

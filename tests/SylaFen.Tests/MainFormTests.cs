@@ -200,6 +200,27 @@ namespace SylaFen.Tests
 		}
 
 		[Fact]
+		public void AfterRowsAboveTheSelectionAreRemovedCandidateSearchServesTheHighlightedRow()
+		{
+			Ui.Run(async () => {
+				using (Site site = SongSite()) {
+					MainForm form = App.Start("Site", site.Definition());
+					string folder = App.TempFolder();
+					File.WriteAllText(Path.Combine(folder, "disc 01 Saved.txt"), "歌詞");
+					App.OpenCue(folder, "Band", "Saved", "Other", "Song", "Last");
+					Select(Targets(form), 2);
+
+					Ui.Click(form, "RemoveExistingToolStripMenuItem_Click");
+					Search(form, "Site");
+
+					Assert.Equal(new[] { "－", "△", "－" }, Symbols(form));
+					Assert.Equal(2, Ui.Field<ListView>(form, "candidateListView").Items.Count);
+					await Task.Yield();
+				}
+			});
+		}
+
+		[Fact]
 		public void UriInputGivesTheFormattedLyricsOfASongPage()
 		{
 			Ui.Run(async () => {
@@ -214,7 +235,19 @@ namespace SylaFen.Tests
 
 					Ui.Click(form, "ReadLyricsFromUri_Click");
 					Ui.Pump(() => Box(form, "lyricsTextBox").TextLength > 0);
+					Assert.Equal(Lyrics, Box(form, "lyricsTextBox").Text);
 
+					// Targets open, none selected: formatted as with no targets.
+					App.OpenCue(App.TempFolder(), "Band", "Song", "Other");
+					Box(form, "lyricsTextBox").Clear();
+					Box(form, "titleTextBox").Text = "Song";
+					Box(form, "artistTextBox").Text = "Band";
+					Ui.Answer<TextInputForm>(input => {
+						input.TextInputTextBox.Text = site.url + "/s/1";
+						input.DialogResult = DialogResult.OK;
+					});
+					Ui.Click(form, "ReadLyricsFromUri_Click");
+					Ui.Pump(() => Box(form, "lyricsTextBox").TextLength > 0);
 					Assert.Equal(Lyrics, Box(form, "lyricsTextBox").Text);
 					await Task.Yield();
 				}

@@ -35,6 +35,12 @@ namespace SylaFen.Tests
 			SylaFen.OpenCueFile(cue, (path, isCue, title, artist, album, number) => tracks.Add(string.Join("/", number, title, artist, album)));
 
 			Assert.Equal(new[] { "01/One/Band/Album", "02/Two/Guest/Album", "03/Three/Band/Album" }, tracks);
+
+			// A UTF-8 sheet with a BOM, read with auto: its first line's value has no leading character.
+			File.WriteAllText(cue, "PERFORMER \"月見ソーダ\"\r\n  TRACK 01 AUDIO\r\n    TITLE \"風\"\r\n", new UTF8Encoding(true));
+			tracks.Clear();
+			SylaFen.OpenCueFile(cue, (path, isCue, title, artist, album, number) => tracks.Add(string.Join("/", number, title, artist, album)));
+			Assert.Equal(new[] { "01/風/月見ソーダ/" }, tracks);
 		}
 
 		[Fact]
