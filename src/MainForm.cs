@@ -381,7 +381,10 @@ namespace SylaFen {
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error
 				);
+				// 終了時に保存される設定ファイルには、自動モードのデフォルトの選択を残す
+				autoModeLyricsSearchEngineComboBox.SelectedIndex = 1;
 				Close();
+				return;
 			}
 
 			// Stays null when no saved data exists, in which case ApplyPreferences receives null
@@ -825,6 +828,8 @@ namespace SylaFen {
 				}
 				Serialize();
 			}
+			// ダイアログで再読み込みされた歌詞検索エンジンをメニューに反映する
+			MakeMySelectionMenu();
 		}
 
 		// 楽曲タイトル・アーティストのテキストボックス変更時

@@ -167,6 +167,8 @@ namespace SylaFen
 		public void NormalizeMySelectionData()
 		{
 			List<LyricsSearchEngine> engines = SylaFen.lyricsSearchEngineList;
+			// 歌詞検索エンジンが無いまま保存されたファイルはリストが6つに満たないので、足りない分は空のリストから始めます。
+			while (mySelectionData.Count < 6) mySelectionData.Add(new List<MySelectionItem>());
 
 			for (int n = 0; n < 6; n++) {
 				List<MySelectionItem> normalized = new List<MySelectionItem>();

@@ -489,6 +489,8 @@ namespace SylaFen
             SylaFen.preferences.NormalizeMySelectionData();
             // ユーザープリファレンスの歌詞サイト選択リストを同様に正規化する。
             userPreferences.NormalizeMySelectionData();
+            // 検索が読み込み直した歌詞検索エンジンを使うように、利用可能歌詞検索エンジンのインデックスを作り直す。
+            SylaFen.CreateEnabledLyricsSearchEngineIndecies();
 
             // 選択リストを初期化して選択状態にして画面を更新する。
             // 別の選択状態にしてから変更で画面も更新する。
@@ -524,6 +526,7 @@ namespace SylaFen
                     // The user data is replaced now, before OK is pressed. Cancel does not undo
                     // this, because it runs directly on userPreferences.
                     defaultPreferences.CopyMySelectionData(userPreferences);
+                    userPreferences.mySelectionName = (string[])defaultPreferences.mySelectionName.Clone();
                     PrepareLyricsSearchEngineForm(defaultPreferences);
                     break;
 

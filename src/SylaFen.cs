@@ -482,6 +482,7 @@ namespace SylaFen
 				LyricsSearchEngine lyricsSearchEngine = LyricsSearchEngine.ReadFromFile(file);
 				if (lyricsSearchEngine != null) {
 					lyricsSearchEngineList.Add(lyricsSearchEngine);
+					lyricsSearchEngine.SetTimeOut();
 				} else {
 					completeRead = false;
 					continue;

@@ -144,6 +144,7 @@ namespace SylaFen.Tests
 		public static MainForm Show()
 		{
 			Reset();
+			SylaFen.preferences = new Preferences();
 			MainForm form = new MainForm();
 			form.Show();
 			SylaFen.preferences.RequestInterval = 0;

@@ -20,17 +20,17 @@ namespace SylaFen.Tests
 			return site;
 		}
 
-		static ListView Targets(MainForm form) => Ui.Field<ListView>(form, "targetListView");
+		internal static ListView Targets(MainForm form) => Ui.Field<ListView>(form, "targetListView");
 		static string[] Symbols(MainForm form) => Targets(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 		static TextBox Box(MainForm form, string name) => Ui.Field<TextBox>(form, name);
 
-		static void Select(ListView list, int index)
+		internal static void Select(ListView list, int index)
 		{
 			list.Items[index].Selected = true;
 			Application.DoEvents();
 		}
 
-		static void Search(MainForm form, string engine)
+		internal static void Search(MainForm form, string engine)
 		{
 			ComboBox combo = Ui.Field<ComboBox>(form, "candidateSearchLyricsSearchEngineComboBox");
 			combo.SelectedIndex = combo.Items.IndexOf(engine);

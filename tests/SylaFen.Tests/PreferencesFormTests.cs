@@ -76,7 +76,51 @@ namespace SylaFen.Tests
 				Assert.Equal("お気に入り A", menu.Text + " " + string.Join(" ", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
 				Assert.Equal("Song.lrc", Path.GetFileName(SylaFen.lyricsTargetList[0].lyricsFullPath));
 				Assert.Contains("お気に入り", File.ReadAllText(App.SettingsFile));
+
+				// デフォルトに戻す on that page restores the names too.
+				Settings(form, DialogResult.OK, dialog => {
+					Ui.Field<ListBox>(dialog, "preferencesPageListBox").SelectedIndex = 1;
+					Ui.Answer(window => {
+						if (window.GetType().Name != "MessageBoxForm") return false;
+						window.DialogResult = DialogResult.Yes;
+						return true;
+					});
+					Ui.Click(dialog, "RestoreDefaultButton_Click");
+				});
+				Assert.Equal("マイセレクト1", Ui.Field<ComboBox>(form, "candidateSearchLyricsSearchEngineComboBox").Items[1]);
 				await Task.Yield();
+			});
+		}
+
+		[Fact]
+		public void AfterAReloadFromTheFolderAndCancelSearchesAndTheMenuUseTheEnginesNowThere()
+		{
+			Ui.Run(async () => {
+				using (Site siteA = new Site())
+				using (Site siteB = new Site())
+				using (Site siteC = new Site()) {
+					foreach (Site site in new[] { siteA, siteB, siteC }) site.pages["/search?t=Song&a=Band&p=1"] = Site.Results("/s/1", "Song", "Band");
+					MainForm form = App.Start("A", siteA.Definition(), "B", siteB.Definition());
+
+					Settings(form, DialogResult.Cancel, dialog => {
+						File.Delete(Path.Combine(App.EngineFolder, "B.txt"));
+						File.WriteAllText(Path.Combine(App.EngineFolder, "C.txt"), siteC.Definition());
+						Ui.Click(dialog, "ReloadLyricsSearchEngineButton_Click");
+					});
+					App.OpenCue(App.TempFolder(), "Band", "Song");
+					MainFormTests.Select(MainFormTests.Targets(form), 0);
+					MainFormTests.Search(form, "全て利用");
+
+					Assert.Empty(siteB.requests);
+					Assert.Single(siteC.requests);
+					ToolStripMenuItem menu = Ui.Field<ToolStripMenuItem>(form, "usingAllToolStripMenuItem");
+					Assert.Equal(new[] { "A", "C" }, menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+
+					// The engines read anew, once used, still take a new timeout.
+					Settings(form, DialogResult.OK, dialog => dialog.miscellaneouSettingForm.timeOutTextBox.Text = "5");
+					Assert.Contains("<timeOut>5</timeOut>", File.ReadAllText(App.SettingsFile));
+					await Task.Yield();
+				}
 			});
 		}
 

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -20,6 +21,31 @@ namespace SylaFen.Tests
 						combo.Items.Cast<string>());
 					await Task.Yield();
 				}
+			});
+		}
+
+		[Fact]
+		public void AStartWithNoEngineEndsAndTheNextStartListsEveryEngineInEveryMySelection()
+		{
+			Ui.Run(async () => {
+				Ui.Answer(window => {
+					if (window.GetType().Name != "MessageBoxForm") return false;
+					window.Close();
+					return true;
+				});
+				MainForm form = App.Start();
+				Assert.False(form.Visible);
+				Assert.Contains("<mySelectionData />", File.ReadAllText(App.SettingsFile));
+
+				File.WriteAllText(Path.Combine(App.EngineFolder, "A.txt"), Site.Idle());
+				File.WriteAllText(Path.Combine(App.EngineFolder, "B.txt"), Site.Idle());
+				form = App.Show();
+
+				Assert.True(form.Visible);
+				Assert.All(SylaFen.preferences.mySelectionData, list => Assert.Equal(new[] { "A", "B" }, list.Select(d => d.name)));
+				Assert.Equal(new[] { 0, 1 }, SylaFen.enabledLyricsSearchEngineIndecies[0]);
+				Assert.Equal(1, Ui.Field<ComboBox>(form, "autoModeLyricsSearchEngineComboBox").SelectedIndex);
+				await Task.Yield();
 			});
 		}
 	}
