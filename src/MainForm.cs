@@ -817,18 +817,13 @@ namespace SylaFen {
 					preferences.NormalizeMySelectionData();
 					SylaFen.CreateEnabledLyricsSearchEngineIndecies();
 				}
-				// True if either of the two lowest PreferencesChange bits is set. Either one
-				// requires the my-selection menus to be rebuilt.
-				if (((int)pc & 3) != 0) {
-					MakeMySelectionMenu();
-				}
 				if (pc.HasFlag(SylaFen.PreferencesChange.lyricsOutput)) {
 					// 歌詞ファイル名情報の更新（必要なら歌詞ファイル名の更新）
 					UpdateInformationToolStripMenuItem_Click(null, null);
 				}
 				Serialize();
 			}
-			// ダイアログで再読み込みされた歌詞検索エンジンをメニューに反映する
+			// マイセレクトの変更も、ダイアログで再読み込みされた歌詞検索エンジンも、結果に関わらずメニューに反映する
 			MakeMySelectionMenu();
 		}
 

@@ -89,6 +89,25 @@ namespace SylaFen.Tests
 			});
 		}
 
+		/// <summary>Types text into the next TextInputForm and closes it with OK.</summary>
+		public static void Input(string text)
+		{
+			Answer<TextInputForm>(input => {
+				input.TextInputTextBox.Text = text;
+				input.DialogResult = DialogResult.OK;
+			});
+		}
+
+		/// <summary>Closes the next message box with result.</summary>
+		public static void AnswerMessageBox(DialogResult result)
+		{
+			Answer(window => {
+				if (window.GetType().Name != "MessageBoxForm") return false;
+				window.DialogResult = result;
+				return true;
+			});
+		}
+
 		public static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

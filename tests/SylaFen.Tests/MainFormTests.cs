@@ -186,10 +186,7 @@ namespace SylaFen.Tests
 				Select(targets, 2);
 				Ui.Click(form, "RemoveSelectionTargetToolStripMenuItem_Click");
 				Select(targets, 1);
-				Ui.Answer<TextInputForm>(input => {
-					input.TextInputTextBox.Text = "Other Band";
-					input.DialogResult = DialogResult.OK;
-				});
+				Ui.Input("Other Band");
 				Ui.Click(form, "InputArtistForSearchTargetToolStripMenuItem_Click");
 
 				Assert.Equal(new[] { "Failed － Band ", "Kept － Band Other Band" },
@@ -226,29 +223,21 @@ namespace SylaFen.Tests
 			Ui.Run(async () => {
 				using (Site site = SongSite()) {
 					MainForm form = App.Start("Site", site.Definition());
-					Box(form, "titleTextBox").Text = "Song";
-					Box(form, "artistTextBox").Text = "Band";
-					Ui.Answer<TextInputForm>(input => {
-						input.TextInputTextBox.Text = site.url + "/s/1";
-						input.DialogResult = DialogResult.OK;
-					});
+					void ReadUri()
+					{
+						Box(form, "lyricsTextBox").Clear();
+						Box(form, "titleTextBox").Text = "Song";
+						Box(form, "artistTextBox").Text = "Band";
+						Ui.Input(site.url + "/s/1");
+						Ui.Click(form, "ReadLyricsFromUri_Click");
+						Ui.Pump(() => Box(form, "lyricsTextBox").TextLength > 0);
+						Assert.Equal(Lyrics, Box(form, "lyricsTextBox").Text);
+					}
 
-					Ui.Click(form, "ReadLyricsFromUri_Click");
-					Ui.Pump(() => Box(form, "lyricsTextBox").TextLength > 0);
-					Assert.Equal(Lyrics, Box(form, "lyricsTextBox").Text);
-
+					ReadUri();
 					// Targets open, none selected: formatted as with no targets.
 					App.OpenCue(App.TempFolder(), "Band", "Song", "Other");
-					Box(form, "lyricsTextBox").Clear();
-					Box(form, "titleTextBox").Text = "Song";
-					Box(form, "artistTextBox").Text = "Band";
-					Ui.Answer<TextInputForm>(input => {
-						input.TextInputTextBox.Text = site.url + "/s/1";
-						input.DialogResult = DialogResult.OK;
-					});
-					Ui.Click(form, "ReadLyricsFromUri_Click");
-					Ui.Pump(() => Box(form, "lyricsTextBox").TextLength > 0);
-					Assert.Equal(Lyrics, Box(form, "lyricsTextBox").Text);
+					ReadUri();
 					await Task.Yield();
 				}
 			});

@@ -61,10 +61,7 @@ namespace SylaFen.Tests
 				Settings(form, DialogResult.OK, dialog => {
 					Order(dialog).Items.Cast<ListViewItem>().Single(i => i.Text == "B").Checked = false;
 					dialog.lyricsSearchEngineForm.mySelectionListBox.SelectedIndex = 1;
-					Ui.Answer<TextInputForm>(input => {
-						input.TextInputTextBox.Text = "お気に入り";
-						input.DialogResult = DialogResult.OK;
-					});
+					Ui.Input("お気に入り");
 					Ui.Click(dialog, "RenameMySelectionButton_Click");
 					dialog.lyricsOutputForm.cueLyricsFileNameTextBox.Text = "%Title%.lrc";
 				});
@@ -80,11 +77,7 @@ namespace SylaFen.Tests
 				// デフォルトに戻す on that page restores the names too.
 				Settings(form, DialogResult.OK, dialog => {
 					Ui.Field<ListBox>(dialog, "preferencesPageListBox").SelectedIndex = 1;
-					Ui.Answer(window => {
-						if (window.GetType().Name != "MessageBoxForm") return false;
-						window.DialogResult = DialogResult.Yes;
-						return true;
-					});
+					Ui.AnswerMessageBox(DialogResult.Yes);
 					Ui.Click(dialog, "RestoreDefaultButton_Click");
 				});
 				Assert.Equal("マイセレクト1", Ui.Field<ComboBox>(form, "candidateSearchLyricsSearchEngineComboBox").Items[1]);
@@ -184,11 +177,7 @@ namespace SylaFen.Tests
 				Assert.Equal(7, SylaFen.preferences.searchMaxPage);
 
 				File.WriteAllText(App.SettingsFile, "broken");
-				Ui.Answer(window => {
-					if (window.GetType().Name != "MessageBoxForm") return false;
-					window.Close();
-					return true;
-				});
+				Ui.AnswerMessageBox(DialogResult.OK);
 				App.Show();
 				Assert.Equal("broken", File.ReadAllText(Path.ChangeExtension(App.SettingsFile, "bak")));
 				Assert.Equal(3, SylaFen.preferences.searchMaxPage);

@@ -28,11 +28,7 @@ namespace SylaFen.Tests
 		public void AStartWithNoEngineEndsAndTheNextStartListsEveryEngineInEveryMySelection()
 		{
 			Ui.Run(async () => {
-				Ui.Answer(window => {
-					if (window.GetType().Name != "MessageBoxForm") return false;
-					window.Close();
-					return true;
-				});
+				Ui.AnswerMessageBox(DialogResult.OK);
 				MainForm form = App.Start();
 				Assert.False(form.Visible);
 				Assert.Contains("<mySelectionData />", File.ReadAllText(App.SettingsFile));
