@@ -26,10 +26,12 @@ namespace SylaFen
 
 		#region PRIVATE EVENT HANDLER
 		/// <summary>
-		/// Closing only hides the form, so the instance and its log survive for reuse.
+		/// Closing by the user only hides the form, so the instance and its log survive for reuse.
+		/// Shutdown and application exit close it.
 		/// </summary>
 		private void LogForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			if (e.CloseReason != CloseReason.UserClosing) return;
 			Hide();
 			e.Cancel = true;
 		}
@@ -42,17 +44,22 @@ namespace SylaFen
 
 		#region WRITE LOG TO LOG BOX FOR GUI
 		private string stackedLog = "";
+		private readonly object stackedLogLock = new object();
 		public void WriteLog(SylaFen.LogType logType, string log)
 		{
 			// Until the handle exists, lines are buffered with their separators and replayed by
 			// LogForm_Load.
 			if (!IsHandleCreated)
 			{
-				if (logType == SylaFen.LogType.investigation)
+				// Worker threads may write at the same time, so the buffer is appended under a lock.
+				lock (stackedLogLock)
 				{
-					stackedLog += "――――――――――\r\n";
+					if (logType == SylaFen.LogType.investigation)
+					{
+						stackedLog += "――――――――――\r\n";
+					}
+					stackedLog = $"{stackedLog}{log}\r\n";
 				}
-				stackedLog = $"{stackedLog}{log}\r\n";
 				return;
 			}
 

@@ -82,15 +82,15 @@ namespace SylaFen
 			}
 
 			string currentFormat = SylaFen.preferences.lyricsFileFormat;
-			currentFormat = Regex.Replace(currentFormat, "\\[Title\\]", searchedTitle, RegexOptions.IgnoreCase);
-			currentFormat = Regex.Replace(currentFormat, "\\[Artist\\]", searchedArtist, RegexOptions.IgnoreCase);
-			currentFormat = Regex.Replace(currentFormat, "\\[Lyricist\\]", lyricist, RegexOptions.IgnoreCase);
-			currentFormat = Regex.Replace(currentFormat, "\\[Composer\\]", composer, RegexOptions.IgnoreCase);
+			currentFormat = Regex.Replace(currentFormat, "\\[Title\\]", m => searchedTitle, RegexOptions.IgnoreCase);
+			currentFormat = Regex.Replace(currentFormat, "\\[Artist\\]", m => searchedArtist, RegexOptions.IgnoreCase);
+			currentFormat = Regex.Replace(currentFormat, "\\[Lyricist\\]", m => lyricist, RegexOptions.IgnoreCase);
+			currentFormat = Regex.Replace(currentFormat, "\\[Composer\\]", m => composer, RegexOptions.IgnoreCase);
 			// [Body] is inserted after the fields above it, so body text is not searched for those
 			// tags. The later tags and ReplacePlaceholder still see it.
-			currentFormat = Regex.Replace(currentFormat, "\\[Body\\]", body, RegexOptions.IgnoreCase);
-			currentFormat = Regex.Replace(currentFormat, "\\[SearchEngine\\]", lyricsSearchEngine.name, RegexOptions.IgnoreCase);
-			currentFormat = Regex.Replace(currentFormat, "\\[URI\\]", HttpUtility.UrlDecode(absoluteSongUri), RegexOptions.IgnoreCase);
+			currentFormat = Regex.Replace(currentFormat, "\\[Body\\]", m => body, RegexOptions.IgnoreCase);
+			currentFormat = Regex.Replace(currentFormat, "\\[SearchEngine\\]", m => lyricsSearchEngine.name, RegexOptions.IgnoreCase);
+			currentFormat = Regex.Replace(currentFormat, "\\[URI\\]", m => HttpUtility.UrlDecode(absoluteSongUri), RegexOptions.IgnoreCase);
 			currentFormat = SylaFen.ReplacePlaceholder(currentFormat, lyricsTarget, false);
 
 			if (SylaFen.preferences.expandingRepetition)

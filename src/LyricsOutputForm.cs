@@ -12,8 +12,8 @@ namespace SylaFen
 
         private void OpenFolderButton_Click(object sender, EventArgs e)
         {
-            // The dialog is never disposed. Cancelling leaves the save folder text unchanged, and
-            // an empty folder means the music file's own folder.
+            // Cancelling leaves the save folder text unchanged, and an empty folder means the
+            // music file's own folder.
             var folderBrowserDialog = new FolderBrowserDialog();
             folderBrowserDialog.Description = "フォルダを指定してください。";
             folderBrowserDialog.ShowNewFolderButton = true;
@@ -22,6 +22,7 @@ namespace SylaFen
             {
                 lyricsSaveFolderTextBox.Text = folderBrowserDialog.SelectedPath;
             }
+            folderBrowserDialog.Dispose();
         }
     }
 }

@@ -165,10 +165,11 @@ namespace SylaFen
             }
             else if (line.StartsWith("nBasedIndex=", StringComparison.OrdinalIgnoreCase))
             {
-                // On a parse failure TryParse leaves nBasedIndex at 0, not at its previous value,
-                // while the line is still reported as not read.
-                if (int.TryParse(line.Substring(12), out this.nBasedIndex) == false)
+                // On a parse failure nBasedIndex keeps its previous value, and the line is reported
+                // as not read.
+                if (int.TryParse(line.Substring(12), out var index) == false)
                     return false;
+                this.nBasedIndex = index;
                 return true;
             }
             else if (line.StartsWith("Header=", StringComparison.OrdinalIgnoreCase))
@@ -179,8 +180,8 @@ namespace SylaFen
                 var strings = line.Substring(7).Split(new string[] { ": " }, StringSplitOptions.None);
                 if (strings.Count() == 2)
                 {
-                    // A repeated header name throws because Dictionary.Add rejects duplicate keys.
-                    this.headers.Add(strings[0], strings[1]);
+                    // A repeated header name takes the value of its last line.
+                    this.headers[strings[0]] = strings[1];
                     return true;
                 }
             }
@@ -382,8 +383,9 @@ namespace SylaFen
             else
             {
                 var content = CreatePostContent(password, "", false);
-                responseMessage = await httpClient.PostAsync(uriString, content, cancellationToken);
+                responseMessage = await PostAsync(uriString, content, value => value, cancellationToken);
             }
+            responseMessage.Dispose();
 
             // Only server errors (500 and above) count as failure; 4xx responses still record a
             // speed.
@@ -406,11 +408,10 @@ namespace SylaFen
                 searchArtist = HttpUtility.UrlEncode(searchArtist, Encoding.GetEncoding(charset));
             }
             // Placeholders are replaced case-insensitively and in order; the substituted text is
-            // used as a regex replacement string, so a "$" in a title is read as a group
-            // reference.
+            // inserted as it is, so a "$" in a title stays a "$".
             return Regex.Replace(
-                Regex.Replace(Regex.Replace(searchUri, "%Title%", searchTitle, RegexOptions.IgnoreCase), "%Artist%",
-                        searchArtist, RegexOptions.IgnoreCase), "%Page%", currentPage.ToString(), RegexOptions.IgnoreCase);
+                Regex.Replace(Regex.Replace(searchUri, "%Title%", m => searchTitle, RegexOptions.IgnoreCase), "%Artist%",
+                        m => searchArtist, RegexOptions.IgnoreCase), "%Page%", currentPage.ToString(), RegexOptions.IgnoreCase);
         }
 
         /// <summary>
@@ -419,14 +420,6 @@ namespace SylaFen
         /// <returns></returns>
         protected StringContent CreatePostContent(string searchTitle, string searchArtist, bool logging)
         {
-            //ポスト用のコンテンツを作る。
-            string post = Regex.Replace(postParameter, "%Title%", searchTitle, RegexOptions.IgnoreCase);
-            post = Regex.Replace(post, "%Artist%", searchArtist, RegexOptions.IgnoreCase);
-            if (logging == true)
-            {
-                SylaFen.writeLog(SylaFen.LogType.investigation, "PostContent=" + post);
-            }
-
             // An empty charset falls back to UTF-8; an unknown charset name throws from
             // GetEncoding.
             Encoding encode = null;
@@ -435,15 +428,32 @@ namespace SylaFen
             else
                 encode = Encoding.GetEncoding(charset);
 
+            //ポスト用のコンテンツを作る。タイトルとアーティストはフォームの値としてエンコードする。
+            string post = Regex.Replace(postParameter, "%Title%", m => HttpUtility.UrlEncode(searchTitle, encode), RegexOptions.IgnoreCase);
+            post = Regex.Replace(post, "%Artist%", m => HttpUtility.UrlEncode(searchArtist, encode), RegexOptions.IgnoreCase);
+            if (logging == true)
+            {
+                SylaFen.writeLog(SylaFen.LogType.investigation, "PostContent=" + post);
+            }
+
             var content = new StringContent(post, encode, "application/x-www-form-urlencoded");
-            //ヘッダーを入れる
+            return content;
+        }
+
+        /// <summary>
+        /// 設定されたヘッダーを入れてポストする。
+        /// </summary>
+        protected Task<HttpResponseMessage> PostAsync(string uri, HttpContent content, Func<string, string> headerValue, CancellationToken cancellationToken)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Post, uri) { Content = content };
             foreach (var header in headers)
             {
-                // The configured headers are added to the content headers, so they are sent only
-                // with POST requests built here.
-                content.Headers.Add(header.Key, header.Value);
+                // The configured headers are sent only with POST requests. A request header such
+                // as Referer goes on the request, a content header on the content.
+                if (!request.Headers.TryAddWithoutValidation(header.Key, headerValue(header.Value)))
+                    content.Headers.Add(header.Key, headerValue(header.Value));
             }
-            return content;
+            return httpClient.SendAsync(request, cancellationToken);
         }
         #endregion
     }

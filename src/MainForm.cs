@@ -423,12 +423,17 @@ namespace SylaFen {
 			SylaFen.ValidateSearchEngines();
 
 			// 事前に一度通信しておき、初回の通信を軽くする
-			await Task.Run(() => {
-				HttpClient httpClient = new HttpClient();
-				// A throwaway request is made early so the first real search starts faster. The
-				// response is not used.
-				return httpClient.GetAsync("http://www.yahoo.co.jp/");
-			});
+			try {
+				await Task.Run(async () => {
+					using (HttpClient httpClient = new HttpClient()) {
+						// A throwaway request is made early so the first real search starts faster. The
+						// response is not used, and a failed request does not matter.
+						(await httpClient.GetAsync("http://www.yahoo.co.jp/")).Dispose();
+					}
+				});
+			} catch (TaskCanceledException) {
+			} catch (HttpRequestException) {
+			}
 		}
 
 		// フォーム終了時処理
@@ -644,6 +649,7 @@ namespace SylaFen {
 			if (textInputForm.ShowDialog() == DialogResult.OK) {
 				await ReadLyricsFromUri(textInputForm.TextInputTextBox.Text);
 			}
+			textInputForm.Dispose();
 		}
 
 		// URIを読み込んで歌詞データを取得

@@ -489,6 +489,8 @@ namespace SylaFen
             SylaFen.preferences.NormalizeMySelectionData();
             // ユーザープリファレンスの歌詞サイト選択リストを同様に正規化する。
             userPreferences.NormalizeMySelectionData();
+            // 「デフォルトに戻す」が写すリストも同様に正規化する。
+            defaultPreferences.NormalizeMySelectionData();
             // 検索が読み込み直した歌詞検索エンジンを使うように、利用可能歌詞検索エンジンのインデックスを作り直す。
             SylaFen.CreateEnabledLyricsSearchEngineIndecies();
 

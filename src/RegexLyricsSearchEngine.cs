@@ -51,9 +51,8 @@ namespace SylaFen {
 				}
 				return s;
 			}
-			// The base text is appended to message, so whatever message held on entry appears
-			// twice in the result.
-			message += base.Validate(message);
+			// The base class appends its lines to message and returns the whole text.
+			message = base.Validate(message);
 			// MaxPage is only required when Pager is set, because the page count is read from
 			// inside the Pager block.
 			if(pager.Length > 0) {
@@ -98,8 +97,8 @@ namespace SylaFen {
 			if(token.Length > 0) {
 				message = SylaFen.CheckRegex(message, token, "Token", ref valid);
 			}
-			if(xhrLyricist.Length > 0) {
-				message = SylaFen.CheckRegex(message, xhrLyricist, "XhrLyricist", ref valid);
+			if(tokenUri.Length > 0) {
+				message = SylaFen.CheckRegex(message, tokenUri, "TokenUri", ref valid);
 			}
 			if(xhrLyricist.Length > 0) {
 				message = SylaFen.CheckRegex(message, xhrLyricist, "XhrLyricist", ref valid);
@@ -232,7 +231,7 @@ namespace SylaFen {
 					response = await httpClient.GetAsync(requestUri, cancellationToken);
 				} else {
 					StringContent content = CreatePostContent(searchTitle, searchArtist, logging);
-					response = await httpClient.PostAsync(requestUri, content, cancellationToken);
+					response = await PostAsync(requestUri, content, value => value, cancellationToken);
 				}
 				// When logging is on, the response code has already been written, so the warning
 				// is skipped to avoid logging it twice.
@@ -305,13 +304,13 @@ namespace SylaFen {
 										Match matchBase;
 										// Duplicates are identified by this engine plus group 1 of
 										// the song id match or of the Title match, compared with
-										// the stored songUri.
+										// the stored songId or songUri.
 										if(noSongPage) matchBase = matchSongId;
 										else matchBase = match;
 										for(indexOfCandidates = 0; indexOfCandidates < lyricsTarget.lyricsCandidateList.Count;
 												indexOfCandidates++) {
 											lc = lyricsTarget.lyricsCandidateList[indexOfCandidates];
-											if(lc.lyricsSearchEngine == this && string.Compare(lc.songUri, matchBase.Groups[1].Value) == 0) break;
+											if(lc.lyricsSearchEngine == this && string.Compare(noSongPage ? lc.songId : lc.songUri, matchBase?.Groups[1].Value) == 0) break;
 										}
 										if(indexOfCandidates != lyricsTarget.lyricsCandidateList.Count) {
 											// An existing candidate is only ever raised to a
@@ -379,7 +378,8 @@ namespace SylaFen {
 					if(match.Success) {
 						match = MatchRegexAndWriteLog(match.Value, maxPage, "MaxPage", logging, RegexOptions.RightToLeft | RegexOptions.Singleline);
 						if(match.Success) {
-							if(int.TryParse(match.Groups[1].Value, out searchPage)) {
+							if(int.TryParse(match.Groups[1].Value, out int lastPage)) {
+								searchPage = lastPage;
 								if(searchPage > SylaFen.preferences.searchMaxPage - 1 + nBasedIndex) {
 									searchPage = SylaFen.preferences.searchMaxPage - 1 + nBasedIndex;
 								}
@@ -498,14 +498,11 @@ namespace SylaFen {
 				// including a token found just above.
 				content = lyricsCandidate.ReplacePlaceholder(xhrParameter);
 				StringContent httpContent = new StringContent(content, Encoding.UTF8, "application/x-www-form-urlencoded");
-				foreach(var param in headers) {
-					httpContent.Headers.Add(param.Key, lyricsCandidate.ReplacePlaceholder(param.Value));
-				}
 				if(logging) {
 					SylaFen.writeLog(SylaFen.LogType.investigation, "RequestUri=" + xhrUri);
 					SylaFen.writeLog(SylaFen.LogType.investigation, "XhrContent=" + content);
 				}
-				response = await httpClient.PostAsync(xhrUri, httpContent, cancellationToken);
+				response = await PostAsync(xhrUri, httpContent, lyricsCandidate.ReplacePlaceholder, cancellationToken);
 				bool norm = false;
 				if(logging) {
 					SylaFen.writeLog(SylaFen.LogType.investigation, "ResponseCode=" + response.ReasonPhrase);

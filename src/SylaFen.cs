@@ -549,7 +549,7 @@ namespace SylaFen
 			}
 
 			PreferencesChange preferencesChange = 0;
-			if (!firstTime) {
+			if (!firstTime && newPreferences != null) {
 				// Five selection names and six selection data lists (0 = all, 1–4 = selections, 5
 				// = overall priority) are compared. Any difference sets the matching flag once.
 				for (Int32 n = 0; n < 5; n++) {
@@ -597,7 +597,7 @@ namespace SylaFen
 				) {
 					preferencesChange |= PreferencesChange.lyricsOutput;
 				}
-			} else {
+			} else if (firstTime) {
 				preferencesChange = PreferencesChange.mySelectionName | PreferencesChange.mySelectionData;
 			}
 
@@ -874,10 +874,8 @@ namespace SylaFen
 							if (Interlocked.Exchange(
 								ref executions[searchEngineIndex], 1) == 0
 							) {
-								// match is shared by all workers. It is reset before each search,
-								// so the value left after WhenAll comes from the last search that
-								// wrote it.
-								match = ANONYMOUS_INDEX;
+								// match is shared by all workers. Only a search that finds a match
+								// writes it, so no other worker can undo a stored hit.
 								try {
 									Int32 found;
 									if ((found = await lyricsSearchEngine.SearchCandidate(
@@ -1002,7 +1000,6 @@ namespace SylaFen
 					if (source.IsCancellationRequested) return;
 
 					Int32 targetIndex = x;
-					String title = "";
 					Random random = RandomProvider.GetThreadRandom();
 
 					while (targetIndex < lyricsTargetList.Count) {
@@ -1043,6 +1040,7 @@ namespace SylaFen
 							String artist = CutSupplementaryInformation(lyricsTarget.Artist,
 												preferences.artistSupplementarInformation,
 												preferences.artistCutting);
+							String title = "";
 
 							for (Int32 counter = again; counter < 2; counter++) {
 
@@ -1511,36 +1509,35 @@ namespace SylaFen
 				trackNumber = SylaFen.ValidateFileName(trackNumber);
 			}
 
-			// Placeholders match case-insensitively, so %title% and %TITLE% both work. Replacement
-			// text goes through Regex.Replace, so a '$' inside a tag value is read as a
-			// substitution token.
+			// Placeholders match case-insensitively, so %title% and %TITLE% both work. Values are
+			// inserted as they are, so a '$' inside a tag value stays a '$'.
 			input = Regex.Replace(input,
 				"%FullPath%",
-				lyricsTarget.fullPath,
+				m => lyricsTarget.fullPath,
 				RegexOptions.IgnoreCase);
 			input = Regex.Replace(input,
 				"%FileName%",
-				Path.GetFileNameWithoutExtension(lyricsTarget.fileName),
+				m => Path.GetFileNameWithoutExtension(lyricsTarget.fileName),
 				RegexOptions.IgnoreCase);
 			input = Regex.Replace(input,
 				"%Extension%",
-				extension,
+				m => extension,
 				RegexOptions.IgnoreCase);
 			input = Regex.Replace(input,
 				"%Title%",
-				title,
+				m => title,
 				RegexOptions.IgnoreCase);
 			input = Regex.Replace(input,
 				"%Artist%",
-				artist,
+				m => artist,
 				RegexOptions.IgnoreCase);
 			input = Regex.Replace(input,
 				"%Album%",
-				album,
+				m => album,
 				RegexOptions.IgnoreCase);
 			input = Regex.Replace(input,
 				"%TrackNumber%",
-				trackNumber,
+				m => trackNumber,
 				RegexOptions.IgnoreCase);
 
 			return input;

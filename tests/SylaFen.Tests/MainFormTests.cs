@@ -148,6 +148,16 @@ namespace SylaFen.Tests
 					Ui.Pump(() => !Ui.Field<bool>(form, "runningAutoMode"));
 					Assert.Equal(new[] { "○", "△", "－" }, Symbols(form));
 					Assert.Contains("自動モードがキャンセルされました", App.log);
+
+					// With only the second cut pass, a target whose title equals the one before it is searched too.
+					SylaFen.ClearLyricsTarget();
+					site.delay = 0;
+					SylaFen.preferences.titleCutting = Preferences.Cutting.simple;
+					SylaFen.preferences.autoModeThreadCount = 1;
+					App.OpenCue(App.TempFolder(), "Band", "Song", "Song");
+					Ui.Click(form, "StartAutoModeButton_Click");
+					Ui.Pump(() => !Ui.Field<bool>(form, "runningAutoMode"));
+					Assert.Equal(new[] { "○", "○" }, Symbols(form));
 					await Task.Yield();
 				}
 			});

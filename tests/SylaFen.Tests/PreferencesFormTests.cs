@@ -94,12 +94,19 @@ namespace SylaFen.Tests
 				using (Site siteC = new Site()) {
 					foreach (Site site in new[] { siteA, siteB, siteC }) site.pages["/search?t=Song&a=Band&p=1"] = Site.Results("/s/1", "Song", "Band");
 					MainForm form = App.Start("A", siteA.Definition(), "B", siteB.Definition());
+					string[] restored = null;
 
 					Settings(form, DialogResult.Cancel, dialog => {
 						File.Delete(Path.Combine(App.EngineFolder, "B.txt"));
 						File.WriteAllText(Path.Combine(App.EngineFolder, "C.txt"), siteC.Definition());
 						Ui.Click(dialog, "ReloadLyricsSearchEngineButton_Click");
+						// デフォルトに戻す after the reload lists the engines now there.
+						Ui.Field<ListBox>(dialog, "preferencesPageListBox").SelectedIndex = 1;
+						Ui.AnswerMessageBox(DialogResult.Yes);
+						Ui.Click(dialog, "RestoreDefaultButton_Click");
+						restored = Order(dialog).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 					});
+					Assert.Equal(new[] { "A", "C" }, restored);
 					App.OpenCue(App.TempFolder(), "Band", "Song");
 					MainFormTests.Select(MainFormTests.Targets(form), 0);
 					MainFormTests.Search(form, "全て利用");

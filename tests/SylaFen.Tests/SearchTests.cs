@@ -50,6 +50,21 @@ namespace SylaFen.Tests
 		}
 
 		[Fact]
+		public async Task PostSearchSendsTheFormWithItsValuesEncodedAndTheRequestHeaders()
+		{
+			App.Reset();
+			using (Site site = new Site()) {
+				site.pages["/search"] = Site.Results("/s/1", "Rock &amp; Roll", "A+B");
+				LyricsSearchEngine engine = App.Engine("Post", site.Definition("SearchUri=" + site.url + "/search",
+					"HttpMethod=POST", "PostParameter=t=%Title%&a=%Artist%", "Header=Referer: " + site.url + "/"));
+				LyricsTarget target = new LyricsTarget();
+
+				Assert.Equal(0, await Search(engine, "Rock & Roll", "A+B", target, true));
+				Assert.Equal(new[] { "POST /search t=Rock+%26+Roll&a=A%2bB" }, site.requests);
+			}
+		}
+
+		[Fact]
 		public async Task PagerAndMaxPageLimitThePagesAndNextPageIsFollowedWhileItIsThere()
 		{
 			App.Reset();
