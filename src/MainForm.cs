@@ -93,9 +93,9 @@ namespace SylaFen {
 						// -2 is a provisional index used only while the form is being displayed.
 						// When the first real target arrives, the provisional candidates are
 						// cleared and the selection is reset to none (-1).
-						if (SylaFen.selectedLyricsTarget == -2) {
+						if (SylaFen.selectedLyricsTarget == ANONYMOUS_INDEX) {
 							// フォーム表示用の仮インデックス処理
-							SylaFen.ClearLyricsCandidate(-2);
+							SylaFen.ClearLyricsCandidate(ANONYMOUS_INDEX);
 							SylaFen.SelectLyricsTarget(-1);
 						}
 						break;
@@ -111,7 +111,7 @@ namespace SylaFen {
 							startLyricsRequestButton.Enabled = false;
 							lyricsTextBox.Clear();
 							candidateListView.Items.Clear();
-						} else if (index == -2) {
+						} else if (index == ANONYMOUS_INDEX) {
 							// フォーム表示用の仮のインデックスを許容
 							ListUpCandidete(index);
 						} else {
@@ -237,7 +237,7 @@ namespace SylaFen {
 								// すでに歌詞に関する情報を持つ
 								lyricsTextBox.Text = lyrics;
 								// フォーム表示用の仮インデックスを許容
-								if(SylaFen.selectedLyricsTarget != -2) {
+								if(SylaFen.selectedLyricsTarget != ANONYMOUS_INDEX) {
 									saveLyricsButton.Enabled = true;
 								} else {
 									saveLyricsButton.Enabled = false;
@@ -278,7 +278,7 @@ namespace SylaFen {
 									if (lyrics.Length > 0) {
 										lyricsTextBox.Text = lyrics;
 										// フォーム表示用の仮インデックスを許容
-										if (targetIndex != -2) { saveLyricsButton.Enabled = true; }
+										if (targetIndex != ANONYMOUS_INDEX) { saveLyricsButton.Enabled = true; }
 										saveLyricsAsButton.Enabled = true;
 									} else {
 										lyricsTextBox.Clear();
@@ -659,7 +659,7 @@ namespace SylaFen {
 			if (lyrics != null) {
 				lyricsTextBox.Text = lyrics;
 				saveLyricsAsButton.Enabled = true;
-				if (SylaFen.selectedLyricsTarget != -2) {
+				if (SylaFen.selectedLyricsTarget != ANONYMOUS_INDEX) {
 					saveLyricsButton.Enabled = true;
 				}
 			}
