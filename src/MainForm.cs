@@ -535,29 +535,29 @@ namespace SylaFen {
 		void EnableControls() {
 			// True while auto mode, a candidate search or any lyrics request is running. Every
 			// control below is enabled only when it is false.
-			bool enable = runningAutoMode || runningCandidateSearch || lyricsRequestCount > 0;
-			openFileToolStripMenuItem.Enabled = !enable;
-			openFolderToolStripMenuItem.Enabled = !enable;
-			clearListToolStripMenuItem.Enabled = !enable;
-			removeExistingToolStripMenuItem.Enabled = !enable;
-			updateInformationToolStripMenuItem.Enabled = !enable;
-			restoreFailureToolStripMenuItem.Enabled = !enable;
-			setPreferencesToolStripMenuItem.Enabled = !enable;
+			bool running = runningAutoMode || runningCandidateSearch || lyricsRequestCount > 0;
+			openFileToolStripMenuItem.Enabled = !running;
+			openFolderToolStripMenuItem.Enabled = !running;
+			clearListToolStripMenuItem.Enabled = !running;
+			removeExistingToolStripMenuItem.Enabled = !running;
+			updateInformationToolStripMenuItem.Enabled = !running;
+			restoreFailureToolStripMenuItem.Enabled = !running;
+			setPreferencesToolStripMenuItem.Enabled = !running;
 
-			removeSelectionTargetToolStripMenuItem.Enabled = !enable;
-			inputArtistForSearchTargetToolStripMenuItem.Enabled = !enable;
-			updateInformationTargetToolStripMenuItem.Enabled = !enable;
-			clearListTargetToolStripMenuItem.Enabled = !enable;
-			removeExistingTargetToolStripMenuItem.Enabled = !enable;
-			restoreFailureTargetToolStripMenuItem.Enabled = !enable;
+			removeSelectionTargetToolStripMenuItem.Enabled = !running;
+			inputArtistForSearchTargetToolStripMenuItem.Enabled = !running;
+			updateInformationTargetToolStripMenuItem.Enabled = !running;
+			clearListTargetToolStripMenuItem.Enabled = !running;
+			removeExistingTargetToolStripMenuItem.Enabled = !running;
+			restoreFailureTargetToolStripMenuItem.Enabled = !running;
 
-			clearListCandidateToolStripMenuItem.Enabled = !enable;
+			clearListCandidateToolStripMenuItem.Enabled = !running;
 
 			// The engine combo box holds "全て利用" at 0, the five my-selection names at 1 to 5, and
 			// single engines from 6 on. Reloading is offered only for a single engine, and only
 			// while no background work runs.
 			if(candidateSearchLyricsSearchEngineComboBox.SelectedIndex > 5) {
-				reloadLyricsSearchEngine.Enabled = !enable;
+				reloadLyricsSearchEngine.Enabled = !running;
 			} else {
 				reloadLyricsSearchEngine.Enabled = false;
 			}
@@ -684,10 +684,10 @@ namespace SylaFen {
 			SylaFen.SelectCandidateSearchMySelection(candidateSearchLyricsSearchEngineComboBox.SelectedIndex);
 
 			// 更新できるならする
-			bool enable = runningAutoMode || runningCandidateSearch || lyricsRequestCount > 0;
+			bool running = runningAutoMode || runningCandidateSearch || lyricsRequestCount > 0;
 			// Uses the same index layout as EnableControls: values above 5 are single engines, and
 			// only those can be reloaded.
-			if (candidateSearchLyricsSearchEngineComboBox.SelectedIndex > 5 && (!enable)) {
+			if (candidateSearchLyricsSearchEngineComboBox.SelectedIndex > 5 && (!running)) {
 				reloadLyricsSearchEngine.Enabled = true;
 			} else {
 				reloadLyricsSearchEngine.Enabled = false;

@@ -403,9 +403,9 @@ namespace SylaFen
                 lyricsSearchEngineForm.lyricsSearchEngineOrderListView.Items.RemoveAt(selectedIndex);
                 lyricsSearchEngineForm.lyricsSearchEngineOrderListView.Items.Insert(selectedIndex - 1, item);
 
-                var mySelectionData = userPreferences.mySelectionData[currentMySelectionSelectedIndex][selectedIndex];
+                var mySelectionItem = userPreferences.mySelectionData[currentMySelectionSelectedIndex][selectedIndex];
                 userPreferences.mySelectionData[currentMySelectionSelectedIndex].RemoveAt(selectedIndex);
-                userPreferences.mySelectionData[currentMySelectionSelectedIndex].Insert(selectedIndex - 1, mySelectionData);
+                userPreferences.mySelectionData[currentMySelectionSelectedIndex].Insert(selectedIndex - 1, mySelectionItem);
             }
 
             lyricsSearchEngineForm.lyricsSearchEngineOrderListView.EndUpdate();
@@ -438,9 +438,9 @@ namespace SylaFen
                 lyricsSearchEngineForm.lyricsSearchEngineOrderListView.Items.RemoveAt(selectedIndex);
                 lyricsSearchEngineForm.lyricsSearchEngineOrderListView.Items.Insert(selectedIndex + 1, item);
 
-                var mySelectionData = userPreferences.mySelectionData[currentMySelectionSelectedIndex][selectedIndex];
+                var mySelectionItem = userPreferences.mySelectionData[currentMySelectionSelectedIndex][selectedIndex];
                 userPreferences.mySelectionData[currentMySelectionSelectedIndex].RemoveAt(selectedIndex);
-                userPreferences.mySelectionData[currentMySelectionSelectedIndex].Insert(selectedIndex + 1, mySelectionData);
+                userPreferences.mySelectionData[currentMySelectionSelectedIndex].Insert(selectedIndex + 1, mySelectionItem);
             }
         }
 
@@ -555,19 +555,19 @@ namespace SylaFen
         {
             // While either check is running, everything is disabled except Abort. This keeps the
             // data and the list from changing underneath the running task.
-            bool tmp = runningResponseSpeedMeasurement | runningCheckViability;
-            preferencesPageListBox.Enabled = !tmp;
-            restoreDefaultButton.Enabled = !tmp;
-            okButton.Enabled = !tmp;
-            cancelButton.Enabled = !tmp;
-            lyricsSearchEngineForm.checkViabilityButton.Enabled = !tmp;
-            lyricsSearchEngineForm.measureResponseSpeedButton.Enabled = !tmp;
-            lyricsSearchEngineForm.abortButton.Enabled = tmp;
-            lyricsSearchEngineForm.mySelectionListBox.Enabled = !tmp;
-            lyricsSearchEngineForm.renameMySelectionButton.Enabled = !tmp;
-            lyricsSearchEngineForm.reloadLyricsSearchEngineButton.Enabled = !tmp;
-            lyricsSearchEngineForm.upLyricsSearchEngineButton.Enabled = !tmp;
-            lyricsSearchEngineForm.downLyricsSearchEngineButton.Enabled = !tmp;
+            bool running = runningResponseSpeedMeasurement | runningCheckViability;
+            preferencesPageListBox.Enabled = !running;
+            restoreDefaultButton.Enabled = !running;
+            okButton.Enabled = !running;
+            cancelButton.Enabled = !running;
+            lyricsSearchEngineForm.checkViabilityButton.Enabled = !running;
+            lyricsSearchEngineForm.measureResponseSpeedButton.Enabled = !running;
+            lyricsSearchEngineForm.abortButton.Enabled = running;
+            lyricsSearchEngineForm.mySelectionListBox.Enabled = !running;
+            lyricsSearchEngineForm.renameMySelectionButton.Enabled = !running;
+            lyricsSearchEngineForm.reloadLyricsSearchEngineButton.Enabled = !running;
+            lyricsSearchEngineForm.upLyricsSearchEngineButton.Enabled = !running;
+            lyricsSearchEngineForm.downLyricsSearchEngineButton.Enabled = !running;
         }
 
         private async void CheckViabilityButton_Click(object sender, EventArgs e)
