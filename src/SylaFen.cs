@@ -383,7 +383,7 @@ namespace SylaFen
 
 							// Reset to none before the probe. A cancelled probe breaks out before
 							// the result is written, so that engine stays at none rather than
-							// invalid.
+							// death.
 							lyricsSearchEngine.ability.viable = LyricsSearchEngineAbility.Viability.none;
 
 							try {
@@ -621,11 +621,11 @@ namespace SylaFen
 				ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
 			}
 
-			ThreadPool.GetMinThreads(out Int32 dummy, out Int32 minWorkerThreads);
+			ThreadPool.GetMinThreads(out _, out Int32 minCompletionPortThreads);
 			// The minimum worker count covers all auto-mode and candidate-search workers plus one
 			// for the outer async lambda, so they start without thread-pool ramp-up delay. The I/O
 			// completion minimum is left as it was.
-			ThreadPool.SetMinThreads(preferences.autoModeThreadCount + preferences.candidateSearchThreadCount + 1 /*スレッドプールは以下の非同期ラムダ式でも利用される*/, minWorkerThreads);
+			ThreadPool.SetMinThreads(preferences.autoModeThreadCount + preferences.candidateSearchThreadCount + 1 /*スレッドプールは以下の非同期ラムダ式でも利用される*/, minCompletionPortThreads);
 
 			return preferencesChange;
 		}
@@ -841,6 +841,7 @@ namespace SylaFen
 
 
 			Int32 match = ANONYMOUS_INDEX;
+			Boolean requested = false;
 			Boolean saved = false;
 
 			// Selection values 0–5 name index lists. Values from 6 upward address one engine
@@ -907,9 +908,7 @@ namespace SylaFen
 				// by the search that found the match.
 				CancellationTokenSource newSource = new CancellationTokenSource();
 				try {
-					// failure here holds RequestLyrics' result, so true means the lyrics were
-					// fetched and may be saved.
-					failure = await lyricsTarget.lyricsCandidateList[match].RequestLyrics(false, newSource.Token);
+					requested = await lyricsTarget.lyricsCandidateList[match].RequestLyrics(false, newSource.Token);
 				} catch (TaskCanceledException) {
 				} catch (AggregateException e) {
 					AnalyzeAggregateException(
@@ -919,7 +918,7 @@ namespace SylaFen
 						lyricsTarget.lyricsCandidateList[match].lyricsSearchEngine, lyricsTarget, e);
 				} catch (Exception e) { throw; }
 
-				if (failure && preferences.candidateSearchAutoSaving) {
+				if (requested && preferences.candidateSearchAutoSaving) {
 					saved = SaveLyrics(index, lyricsTarget.lyricsCandidateList[match].GetFormattedBody(lyricsTarget));
 				}
 				notifyLyricsCandidateView(
@@ -1322,11 +1321,8 @@ namespace SylaFen
 
 			Int32 len = bytes.Length;
 
-			// 戻り値用、受け取り
-			Encoding retUnicode = null;
-
 			// Unicodeか？_BOM -> 0xFF 0xFE
-			Boolean isUnicode = false;
+			Boolean isBinary = false;
 			for (Int32 i = 0; i < len; i++) {
 				Byte b1 = bytes[i];
 				// Any byte in 0x00–0x06, 0x7F or 0xFF marks the data as binary-like. UTF-16 is
@@ -1334,35 +1330,34 @@ namespace SylaFen
 				// gives up with null and does no multibyte counting.
 				if ((b1 <= 0x06 || b1 == 0x7F || b1 == 0xFF)) {
 					// Unicodeで、制御コードの 0x00～0x06, 0x7F, 0xFFは、ありえない
-					isUnicode = true;
+					isBinary = true;
 
 					// The i < len - 1 guard keeps bytes[i + 1] in range when 0x00 is the last
 					// byte.
 					if (b1 == 0x00 && i < len - 1) {
 						// 0x00 DDはUnicodeでありえない
 						if (bytes[i + 1] <= 0x7F) {
-							retUnicode = System.Text.Encoding.Unicode;
-							return retUnicode;
+							return System.Text.Encoding.Unicode;
 						}
 					}
 				}
 			}// for終わり
-			if (isUnicode)
+			if (isBinary)
 				return null;
 
 
 			// bin解析 JISか？
-			Boolean isJIS = true;
+			Boolean isAscii = true;
 			for (Int32 i = 0; i < len; i++) {
 				Byte b1 = bytes[i];
 				// ESC (0x1B) or any byte ≥ 0x80 rules out plain 7-bit text. With neither present,
 				// even an empty array returns ASCII.
 				if (b1 == bEscape || 0x80 <= b1) {
-					isJIS = false;
+					isAscii = false;
 					break;
 				}
 			}
-			if (isJIS)
+			if (isAscii)
 				return System.Text.Encoding.ASCII;
 			// JISの途中の切れていると、以後すべてASCIIでみなされる対策
 			for (Int32 i = 0; i < len - 2; i++) {
