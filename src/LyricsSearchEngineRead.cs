@@ -206,7 +206,7 @@ namespace SylaFen
         /// 歌詞検索エンジンファイルを読み直す。
         /// </summary>
         /// <returns></returns>
-        public bool Relaod()
+        public bool Reload()
         {
             // Reset runs first, so a failed file read leaves the engine with defaults and a null
             // searchUri rather than its earlier settings.

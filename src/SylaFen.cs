@@ -795,7 +795,7 @@ namespace SylaFen
 			// Only selections of 6 or more address a single engine, at position selection - 6.
 			if (selectedCandidateSearchMySelection < 6) return;	// 0(全て利用)から5(歌詞エンジン全体の優先度)
 
-			lyricsSearchEngineList[selectedCandidateSearchMySelection - 6].Relaod();
+			lyricsSearchEngineList[selectedCandidateSearchMySelection - 6].Reload();
 
 			ValidateSearchEngine(lyricsSearchEngineList[selectedCandidateSearchMySelection - 6]);
 		}
