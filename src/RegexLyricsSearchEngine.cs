@@ -235,23 +235,22 @@ namespace SylaFen {
 				}
 				// When logging is on, the response code has already been written, so the warning
 				// is skipped to avoid logging it twice.
-				bool norm = false;
+				bool responseCodeLogged = false;
 				if(logging) {
 					SylaFen.writeLog(SylaFen.LogType.investigation, "ResponseCode=" + response.ReasonPhrase);
-					norm = true;
+					responseCodeLogged = true;
 				}
 				if(response.StatusCode != HttpStatusCode.OK) {
-					if(!norm) SylaFen.writeLog(SylaFen.LogType.warning, name + "でOK以外を受信しました\r\nTitle:" + searchTitle + "  Artist:" + searchArtist + "  ResponseCode=" + response.ReasonPhrase);
+					if(!responseCodeLogged) SylaFen.writeLog(SylaFen.LogType.warning, name + "でOK以外を受信しました\r\nTitle:" + searchTitle + "  Artist:" + searchArtist + "  ResponseCode=" + response.ReasonPhrase);
 					return -2;
 				}
-				string content2;
-				content2 = await response.Content.ReadAsStringAsync();
+				string responseContent = await response.Content.ReadAsStringAsync();
 				Match match;
 				// Removed symbols are stripped from both the searched and found strings before
 				// comparing, so punctuation differences do not block a match.
 				string mSearchArtist = Regex.Replace(searchArtist, SylaFen.preferences.removedSymbol, "");
 				string mSearchTitle = Regex.Replace(searchTitle, SylaFen.preferences.removedSymbol, "");
-				match = MatchRegexAndWriteLog(content2, result, "Result", logging, RegexOptions.Singleline);
+				match = MatchRegexAndWriteLog(responseContent, result, "Result", logging, RegexOptions.Singleline);
 				if(!match.Success) return -2;
 				MatchCollection matches = Regex.Matches(match.Value, song, RegexOptions.Singleline);
 				if(matches.Count == 0) {
@@ -374,7 +373,7 @@ namespace SylaFen {
 				}
 				//PagerがありnBasedの１ページ目だった。MaxPageを選んで復讐
 				if(currentPage == nBasedIndex && pager.Length > 0) {
-					match = MatchRegexAndWriteLog(content2, pager, "Pager", logging, RegexOptions.Singleline);
+					match = MatchRegexAndWriteLog(responseContent, pager, "Pager", logging, RegexOptions.Singleline);
 					if(match.Success) {
 						match = MatchRegexAndWriteLog(match.Value, maxPage, "MaxPage", logging, RegexOptions.RightToLeft | RegexOptions.Singleline);
 						if(match.Success) {
@@ -389,7 +388,7 @@ namespace SylaFen {
 				}
 				//NextPageが指定されている場合NextPageから次ページ取得
 				if(nextPage.Length > 0) {
-					match = MatchRegexAndWriteLog(content2, nextPage, "NextPage", logging, RegexOptions.Singleline);
+					match = MatchRegexAndWriteLog(responseContent, nextPage, "NextPage", logging, RegexOptions.Singleline);
 					// No next-page link ends the search even if searchPage allows more pages.
 					if(!match.Success) break;
 					Uri nextUri = new Uri(match.Groups[1].Value, UriKind.RelativeOrAbsolute);
@@ -450,13 +449,13 @@ namespace SylaFen {
 					semaphore.Release();
 				}
 				response = await httpClient.GetAsync(songUri, cancellationToken);
-				bool norm = false;
+				bool responseCodeLogged = false;
 				if(logging) {
 					SylaFen.writeLog(SylaFen.LogType.investigation, "ResponseCode=" + response.ReasonPhrase);
-					norm = true;
+					responseCodeLogged = true;
 				}
 				if(response.StatusCode != HttpStatusCode.OK) {
-					if(!norm) SylaFen.writeLog(SylaFen.LogType.warning, name + "でOK以外を受信しました\r\nTitle:" + lyricsCandidate.searchedTitle + "  Artist:" + lyricsCandidate.searchedArtist + "  ResponseCode=" + response.ReasonPhrase);
+					if(!responseCodeLogged) SylaFen.writeLog(SylaFen.LogType.warning, name + "でOK以外を受信しました\r\nTitle:" + lyricsCandidate.searchedTitle + "  Artist:" + lyricsCandidate.searchedArtist + "  ResponseCode=" + response.ReasonPhrase);
 					return false;
 				}
 				responseContent = await response.Content.ReadAsStringAsync();
@@ -477,13 +476,13 @@ namespace SylaFen {
 					if(logging) SylaFen.writeLog(SylaFen.LogType.investigation, "RequestUri=" + reqUri);
 					response = await httpClient.GetAsync(reqUri, cancellationToken);
 					string tokenContent = await response.Content.ReadAsStringAsync();
-					bool norm = false;
+					bool responseCodeLogged = false;
 					if(logging) {
 						SylaFen.writeLog(SylaFen.LogType.investigation, "ResponseCode=" + response.ReasonPhrase);
-						norm = true;
+						responseCodeLogged = true;
 					}
 					if(response.StatusCode != HttpStatusCode.OK) {
-						if(!norm) SylaFen.writeLog(SylaFen.LogType.warning, name + "でOK以外を受信しました\r\nTitle:" + lyricsCandidate.searchedTitle + "  Artist:" + lyricsCandidate.searchedArtist + "  ResponseCode=" + response.ReasonPhrase);
+						if(!responseCodeLogged) SylaFen.writeLog(SylaFen.LogType.warning, name + "でOK以外を受信しました\r\nTitle:" + lyricsCandidate.searchedTitle + "  Artist:" + lyricsCandidate.searchedArtist + "  ResponseCode=" + response.ReasonPhrase);
 						lyricsCandidate.lyricsMatchLevel = LyricsCandidate.LyricsMatchLevel.noLyrics;
 						return false;
 					}
@@ -503,13 +502,13 @@ namespace SylaFen {
 					SylaFen.writeLog(SylaFen.LogType.investigation, "XhrContent=" + content);
 				}
 				response = await PostAsync(xhrUri, httpContent, lyricsCandidate.ReplacePlaceholder, cancellationToken);
-				bool norm = false;
+				bool responseCodeLogged = false;
 				if(logging) {
 					SylaFen.writeLog(SylaFen.LogType.investigation, "ResponseCode=" + response.ReasonPhrase);
-					norm = true;
+					responseCodeLogged = true;
 				}
 				if(response.StatusCode != HttpStatusCode.OK) {
-					if(!norm) SylaFen.writeLog(SylaFen.LogType.warning, name + "でOK以外を受信しました\r\nTitle:" + lyricsCandidate.searchedTitle + "  Artist:" + lyricsCandidate.searchedArtist + "  ResponseCode=" + response.ReasonPhrase);
+					if(!responseCodeLogged) SylaFen.writeLog(SylaFen.LogType.warning, name + "でOK以外を受信しました\r\nTitle:" + lyricsCandidate.searchedTitle + "  Artist:" + lyricsCandidate.searchedArtist + "  ResponseCode=" + response.ReasonPhrase);
 					lyricsCandidate.lyricsMatchLevel = LyricsCandidate.LyricsMatchLevel.noLyrics;
 					return false;
 				}
