@@ -436,8 +436,7 @@ namespace SylaFen
                 SylaFen.writeLog(SylaFen.LogType.investigation, "PostContent=" + post);
             }
 
-            var content = new StringContent(post, encode, "application/x-www-form-urlencoded");
-            return content;
+            return new StringContent(post, encode, "application/x-www-form-urlencoded");
         }
 
         /// <summary>

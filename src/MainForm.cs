@@ -129,8 +129,7 @@ namespace SylaFen {
 									} else {
 										lyrics = File.ReadAllText(lyricsTarget.lyricsFullPath, Preferences.GetEncoding(preferences.loadingLyricsEncoding));
 									}
-									lyricsTextBox.Text = lyrics
-;
+									lyricsTextBox.Text = lyrics;
 								} catch (FileNotFoundException fnfe) {
 									writeLog?.Invoke(LogType.error, "歌詞ファイルが見つかりませんでした。\r\n" + fnfe.Message);
 									lyricsTextBox.Text = "歌詞ファイルが見つかりませんでした。\r\n登録情報が変更されている可能性があります。\r\n情報の更新を試みて下さい。";
@@ -793,8 +792,8 @@ namespace SylaFen {
 
 			if (textInputForm.ShowDialog() == DialogResult.OK) {
 				// The same search artist is applied to every selected target.
-				foreach (var s in targetListView.SelectedItems) {
-					SylaFen.SetArtistForSearch(((ListViewItem)s).Index, textInputForm.TextInputTextBox.Text);
+				foreach (ListViewItem s in targetListView.SelectedItems) {
+					SylaFen.SetArtistForSearch(s.Index, textInputForm.TextInputTextBox.Text);
 				}
 			}
 		}
@@ -838,7 +837,7 @@ namespace SylaFen {
 			// A search needs a selected target and at least a title or an artist.
 			if((SylaFen.selectedLyricsTarget != -1) && (titleTextBox.TextLength > 0 || artistTextBox.TextLength > 0)) {
 				// Disabled while a candidate search runs, so only one search runs at a time.
-				startCandidateSearchButton.Enabled = (!runningCandidateSearch) ? true : false;
+				startCandidateSearchButton.Enabled = !runningCandidateSearch;
 			} else {
 				startCandidateSearchButton.Enabled = false;
 			}
@@ -941,8 +940,8 @@ namespace SylaFen {
 		private void TargetListView_KeyDown(object sender, KeyEventArgs e) {
 			// Ctrl+A selects every target.
 			if(e.KeyCode == Keys.A && e.Control == true) {
-				foreach(var s in targetListView.Items) {
-					((ListViewItem)s).Selected = true;
+				foreach(ListViewItem s in targetListView.Items) {
+					s.Selected = true;
 				}
 			}
 			if(e.KeyCode == Keys.Delete) {

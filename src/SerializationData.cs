@@ -26,7 +26,7 @@ namespace SylaFen
 				XmlSerializer seri = new XmlSerializer(typeof(SerializationData));
 				using (StreamWriter streamWriter = new StreamWriter(xmlFile, false, Encoding.UTF8))
 				{
-					seri.Serialize((TextWriter)streamWriter, this);
+					seri.Serialize(streamWriter, this);
 					streamWriter.Flush();
 				}
 			}

@@ -1563,10 +1563,9 @@ namespace SylaFen
 		static public String CheckRegex(String message, String pattern, String append, ref Boolean valid)
 		{
 			try {
-				String pre = "abdce";
 				// Compiles the pattern by matching it against a fixed sample. Only the exception
 				// matters: it marks the pattern invalid and adds the reason to the message.
-				Regex.Match(pre, pattern);
+				Regex.Match("abdce", pattern);
 			} catch (Exception e) {
 				message += append + "の正規表現が正しくありません\r\n";
 				message += e.Message + "\r\n";
